@@ -29,10 +29,9 @@ namespace TofCalWriter
 
                 string addr = string.Format("{0:X4}", index);
 
-                string size = null;
                 int TotalSize = 0x40;
                 // Block size is half of 0x40, giving 32 bytes to match the loop step.
-                size = string.Format("{0:D}", TotalSize / 2);
+                string size = string.Format("{0:D}", TotalSize / 2);
 
                 string cmd = "<Commands>"
                 + "<IIC id='A0'>" + "<Read addr='" + addr + "' size='" + size + "'>Data</Read>" + "</IIC>"
